@@ -33,6 +33,7 @@ public static class scenes {
 		main_screen_sc menu = script<main_screen_sc> ();
 		fill (menu, script<credits_popup> (), script<wcf_script> ());
 		menu.sound_toggle.onValueChanged.AddListener (on => menu.soundToggle ());
+		menu.start_source.Play ();
 		animate ("baba_button", "spot_light", "credits_panel", "popUp_panel");
 		hide ("story_page1", "story_page2", "loading_tutorial", "LoadingScreen", "baba_popup", "panel_im");
 	}

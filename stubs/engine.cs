@@ -357,7 +357,7 @@ namespace UnityEngine {
 		}
 	}
 
-	public enum KeyCode { None = 0, Escape = 27 }
+	public enum KeyCode { Escape = 27 }
 
 	public static class Input {
 		internal static bool tapped, back;
