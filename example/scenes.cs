@@ -50,13 +50,14 @@ public static class scenes {
 		colors.gameObject.AddComponent<SpriteRenderer> ();
 		player_die die = script<player_die> ();
 		BGLooper_sky sky = script<BGLooper_sky> ();
-		fill (player, view, die, sky, script<hadoken_help> (), script<setactivefalse> (), script<first_scene_sc> (), script<setObjects> (), script<destroy> (),
-			script<MoveObject> (), script<hadoken_touch> (), script<stopAll> (), script<playerStay> (), script<active_player_up> (), script<shiv_regen> (), colors);
+		MoveObject ground = script<MoveObject> ();
+		ground.speed = 3f;
+		fill (player, view, die, sky, ground, script<hadoken_help> (), script<setactivefalse> (), script<first_scene_sc> (), script<setObjects> (), script<destroy> (),
+			script<hadoken_touch> (), script<stopAll> (), script<playerStay> (), script<active_player_up> (), script<shiv_regen> (), colors);
 		player.health.value = 1f;
 		player.temple_slider.maxValue = 200f;
 		player.fly_timer.fillAmount = player.bubble_timer.fillAmount = die.red_load_heart.fillAmount = 0f;
 		player.fly_button.interactable = player.bubble_button.interactable = false;
-		((GameObject)made ["MoveObject"]).GetComponent<MoveObject> ().speed = 3f;
 		child (die.shiv.gameObject, "shiv_hand");
 		child (die.shiv.gameObject, "shiv_light");
 		die.knw_text.transform.SetParent (new GameObject ("quote_panel").transform);
@@ -85,8 +86,9 @@ public static class scenes {
 			platform (sky.short_plat [i], sky.platform_parent, 3 + i);
 		}
 		sky.elephant_list.Add (pooled (sky.elephant_gm, "elep", sky.elephant_parent));
-		((GameObject)made ["platform0"]).SetActive (true);
-		((GameObject)made ["platform0"]).transform.position = new Vector2 (0f, -1f);
+		GameObject first = (GameObject)made ["platform0"];
+		first.SetActive (true);
+		first.transform.position = new Vector2 (0f, -1f);
 		animate ("shiv", "newS", "curr_text", "down_cloud", "i_", "unlock_panel", "temple_container", "baba_buttons", "spot_light2");
 		hide ("panel", "shiv", "shiv_light", "black_img", "regenerate_button", "regenerate_base", "newS", "heart_effect", "pause_panel", "quote_panel", "curr_text",
 			"i_", "popup_hg_text", "baba_unlock_text", "rays", "plus_1", "slider2", "hadoken_gm", "baba_panel_2", "panel_im");
