@@ -16,9 +16,7 @@ public static class program {
 	public static void Main (string[] args) {
 		host.prefs (args.Length > 0 ? args [0] : "prefs.txt");
 		scenes.register ();
-		host.load (0);
-		host.frame ();
-		show (null);
+		run ("load 0");
 		string line;
 		while (!host.quit && (line = Console.ReadLine ()) != null)
 			run (line);
@@ -78,13 +76,13 @@ public static class program {
 			find (words [1]).GetComponent<Toggle> ().isOn = words [2] == "on";
 			break;
 		case "touch":
-			host.touch (find (words [1]), find (words [2]) ?? collider (words [2], words.Length > 3 ? words [3] : "Untagged"));
+			host.touch (find (words [1]), other (words));
 			break;
 		case "leave":
 			host.leave (find (words [1]), find (words [2]));
 			break;
 		case "land":
-			host.land (find (words [1]), find (words [2]) ?? collider (words [2], words.Length > 3 ? words [3] : "Untagged"));
+			host.land (find (words [1]), other (words));
 			break;
 		case "show":
 			show (words.Length > 1 ? words [1] : null);
@@ -107,10 +105,13 @@ public static class program {
 		return found;
 	}
 
-	// What the scene lacks: a plain collider of that name and tag.
-	static GameObject collider (string name, string tag) {
-		GameObject g = new GameObject (name);
-		g.tag = tag;
+	// The other side of a contact; what the scene lacks is made as a plain collider of that name
+	// and tag.
+	static GameObject other (string[] words) {
+		if (find (words [2]) != null)
+			return find (words [2]);
+		GameObject g = new GameObject (words [2]);
+		g.tag = words.Length > 3 ? words [3] : "Untagged";
 		g.AddComponent<BoxCollider2D> ();
 		g.AddComponent<Animator> ();
 		return g;

@@ -388,7 +388,7 @@ namespace UnityEngine {
 		static Dictionary<int, string> names = new Dictionary<int, string> ();
 		static Dictionary<int, Action> builders = new Dictionary<int, Action> ();
 		static List<GameObject[]> contacts = new List<GameObject[]> ();
-		static Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo> ();
+		static Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo> ();
 
 		public static string scene_name { get { string name; return names.TryGetValue (scene, out name) ? name : ""; } }
 		public static IDictionary<string, int> saved { get { return PlayerPrefs.values; } }
@@ -548,7 +548,7 @@ namespace UnityEngine {
 		// Finds a message by name whatever its access, as Unity does.
 		internal static object call (object target, string method, object[] arguments) {
 			Type type = target.GetType ();
-			string key = type.FullName + "." + method + "/" + arguments.Length;
+			(Type, string, int) key = (type, method, arguments.Length);
 			MethodInfo found;
 			if (!methods.TryGetValue (key, out found)) {
 				for (Type t = type; t != null && found == null; t = t.BaseType)
