@@ -108,9 +108,10 @@ public static class program {
 	// The other side of a contact; what the scene lacks is made as a plain collider of that name
 	// and tag.
 	static GameObject other (string[] words) {
-		if (find (words [2]) != null)
-			return find (words [2]);
-		GameObject g = new GameObject (words [2]);
+		GameObject g = find (words [2]);
+		if (g != null)
+			return g;
+		g = new GameObject (words [2]);
 		g.tag = words.Length > 3 ? words [3] : "Untagged";
 		g.AddComponent<BoxCollider2D> ();
 		g.AddComponent<Animator> ();
