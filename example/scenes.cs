@@ -34,7 +34,8 @@ public static class scenes {
 		fill (menu, script<credits_popup> (), script<wcf_script> ());
 		menu.sound_toggle.onValueChanged.AddListener (on => menu.soundToggle ());
 		menu.start_source.Play ();
-		animate ("baba_button", "spot_light", "credits_panel", "popUp_panel");
+		animate (false, "baba_button", "spot_light");
+		animate (true, "credits_panel", "popUp_panel");
 		hide ("story_page1", "story_page2", "loading_tutorial", "LoadingScreen", "baba_popup", "panel_im");
 	}
 
@@ -89,7 +90,8 @@ public static class scenes {
 		GameObject first = (GameObject)made ["platform0"];
 		first.SetActive (true);
 		first.transform.position = new Vector2 (0f, -1f);
-		animate ("shiv", "newS", "curr_text", "down_cloud", "i_", "unlock_panel", "temple_container", "baba_buttons", "spot_light2");
+		animate (false, "shiv", "newS", "curr_text", "down_cloud", "i_", "baba_buttons", "spot_light2");
+		animate (true, "unlock_panel", "temple_container");
 		hide ("panel", "shiv", "shiv_light", "black_img", "regenerate_button", "regenerate_base", "newS", "heart_effect", "pause_panel", "quote_panel", "curr_text",
 			"i_", "popup_hg_text", "baba_unlock_text", "rays", "plus_1", "slider2", "hadoken_gm", "baba_panel_2", "panel_im");
 	}
@@ -104,7 +106,7 @@ public static class scenes {
 		helper.gameObject.AddComponent<Animator> ();
 		fill (player, view, helper, script<hadoken_tuto> ("hadoken"), script<destroy_t> (), script<replay_tuto> ("replay_trigger"), script<BGLooper> ());
 		player.health_t.value = 0.5f;
-		animate ("plus_1");
+		animate (true, "plus_1");
 		hide ("popup_1jump", "im", "pointer", "pointer2", "power_up_hand", "hadoken", "plus_1", "replay_tuto", "play_game", "next_level", "LoadingScreen");
 	}
 
@@ -202,12 +204,12 @@ public static class scenes {
 		return g.name == name || g.name.StartsWith (name) && int.TryParse (g.name.Substring (name.Length), out index);
 	}
 
-	// The scripts switch these animators on themselves.
-	static void animate (params string[] names) {
+	// The scripts switch on the animators that the scene leaves off; the others play as soon as they get a controller.
+	static void animate (bool on, params string[] names) {
 		foreach (GameObject g in host.objects)
 			foreach (string name in names)
 				if (named (g, name) && !g.GetComponent<Animator> ())
-					g.AddComponent<Animator> ().enabled = false;
+					g.AddComponent<Animator> ().enabled = on;
 	}
 
 	static void hide (params string[] names) {

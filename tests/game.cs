@@ -178,7 +178,9 @@ public class game : play {
 		score_to (2);
 		Assert.Equal (0f, Time.timeScale);
 		Assert.True (shown ("i_"));
+		Assert.True (get<Animator> ("unlock_panel").enabled && get<Animator> ("temple_container").enabled);
 		Assert.Equal ("slide_down", get<Animator> ("unlock_panel").runtimeAnimatorController.name);
+		Assert.Equal ("temple_runtim0", get<Animator> ("temple_container").runtimeAnimatorController.name);
 		Assert.False (get<Button> ("pause_bt").interactable);
 		Assert.Equal (2, PlayerPrefs.GetInt ("highscore"));
 		Assert.Equal ("GURUKUL", text ("temple_name_text"));

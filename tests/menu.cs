@@ -147,6 +147,7 @@ public class menu : play {
 	public void credits_panel_comes_down_laid_out_and_goes_up () {
 		run ("load 0", "call credits_popup CreditButton");
 		Animator panel = get<Animator> ("credits_panel");
+		Assert.True (panel.enabled);
 		Assert.Equal ("down", panel.runtimeAnimatorController.name);
 		Assert.Contains ("<b>Music and Sound:</b>", text ("names"));
 		Assert.Equal (1360f, get<RectTransform> ("names").sizeDelta.y);
@@ -160,6 +161,7 @@ public class menu : play {
 		Assert.StartsWith ("\nThe World Culture Festival will be a 3-day event", text ("data"));
 		Assert.Equal (new Vector2 (700f, 3066f), get<RectTransform> ("data").sizeDelta);
 		Assert.Equal (-1358f, find ("data").transform.position.y);
+		Assert.True (get<Animator> ("popUp_panel").enabled);
 		Assert.Equal ("down", get<Animator> ("popUp_panel").runtimeAnimatorController.name);
 		run ("call wcf_script panel_up");
 		get<Button> ("wcf_b1").interactable = false;

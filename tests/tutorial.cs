@@ -30,6 +30,7 @@ public class tutorial : play {
 		Assert.Equal (0.5f, health.value, 3);
 		run ("touch player hadoken_shoot", "touch hadoken friend h");
 		Assert.True (shown ("plus_1") && get<Animator> ("friend").GetBool ("endStart1"));
+		Assert.True (get<Animator> ("plus_1").enabled);
 		Assert.Equal ("plus_1_con", get<Animator> ("plus_1").runtimeAnimatorController.name);
 		run ("touch hadoken lost object_help");
 		Assert.Equal (0.4f, health.value, 3);
