@@ -139,9 +139,7 @@ namespace UnityEngine {
 
 		// Calls the method on every script of the object, with the value when one is given.
 		public void SendMessage (string methodName, object value = null) {
-			foreach (Component c in components.ToArray ())
-				if (c is MonoBehaviour)
-					host.call (c, methodName, value == null ? new object[0] : new object[] { value });
+			host.send (this, methodName, value == null ? new object[0] : new object[] { value });
 		}
 
 		public static GameObject Find (string name) {
@@ -519,10 +517,10 @@ namespace UnityEngine {
 			return x && y && x.enabled && y.enabled && a.activeInHierarchy && b.activeInHierarchy;
 		}
 
-		static void send (GameObject g, string method, object argument) {
+		internal static void send (GameObject g, string method, params object[] arguments) {
 			foreach (Component c in g.components.ToArray ())
 				if (c is MonoBehaviour)
-					call (c, method, new object[] { argument });
+					call (c, method, arguments);
 		}
 
 		static void message (List<MonoBehaviour> all, string method) {
