@@ -33,6 +33,8 @@ public class color_change : MonoBehaviour {  // This script is used to change th
 		if (ar_count >= 9) {
 			ar_count = 0;
 		}
+		// A fade still running ends here, so its own StopCoroutine can't end the new one.
+		StopCoroutine ("LerpColor");
 		StartCoroutine ("LerpColor");
 
 	}

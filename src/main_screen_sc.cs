@@ -302,6 +302,7 @@ public class main_screen_sc : MonoBehaviour
         else
         {
             StartCoroutine(DisplayLoading("first_scene"));
+            Time.timeScale = 1;
         }
         
     }
@@ -390,6 +391,7 @@ public class main_screen_sc : MonoBehaviour
         story_page2.gameObject.SetActive(false);
         story_page1.gameObject.SetActive(false);
         StartCoroutine(DisplayLoading("first_scene"));
+        Time.timeScale = 1;
     }
     /// <summary>
     /// j must be 0 to 4 to index temple_name_ar and temple_text_disp.

@@ -310,8 +310,8 @@ public class player_die : MonoBehaviour {
     public void facebookScore()
     {        
         // Opens the share page in the system browser, with this run's score and quote in the
-        // query.
-        Application.OpenURL("https://www.facebook.com/sharer/sharer.php?s=100&p[url]=http://games.example/socialmediashare/quantumleap?fbscore.php?datastr=" + jump_script.ins.score + ":" + currentKnowledgePoint);
+        // query, each level escaped so the quote's spaces, "&" and newlines arrive whole.
+        Application.OpenURL("https://www.facebook.com/sharer/sharer.php?s=100&p[url]=" + System.Uri.EscapeDataString("http://games.example/socialmediashare/quantumleap?fbscore.php?datastr=" + System.Uri.EscapeDataString(jump_script.ins.score + ":" + currentKnowledgePoint)));
     }
 
     public void twitterScore()

@@ -298,7 +298,11 @@ public class game : play {
 		run ("load 1");
 		player.score = 7;
 		run ("call player_die facebookScore", "call player_die twitterScore");
-		Assert.Contains (printed, line => line.StartsWith ("OpenURL https://www.facebook.com/sharer") && line.Contains ("datastr=7:"));
+		string share = printed.Find (line => line.StartsWith ("OpenURL https://www.facebook.com/sharer/sharer.php?s=100&p[url]=")).Substring (8);
+		// Every quote has spaces and ends in newlines; escaped twice, it arrives whole inside p[url].
+		Assert.False (share.Contains (" ") || share.Contains ("\n") || share.Split ('&').Length != 2);
+		string data = System.Uri.UnescapeDataString (System.Uri.UnescapeDataString (share.Substring (share.IndexOf ("datastr"))));
+		Assert.True (data.StartsWith ("datastr=7:") && data.EndsWith (" \n\n- Sri Sri"));
 		Assert.Contains (printed, line => line.StartsWith ("OpenURL https://twitter.com/share?text=Scored%207%20points"));
 	}
 

@@ -46,7 +46,8 @@ public class menu : play {
 		}
 		Assert.True (followed);
 		Assert.Equal ("tutorial", host.scene_name);
-		run ("load 0", "call main_screen_sc firstTime", "frames 170");
+		// A death leaves timeScale at 0 on the way back to the menu.
+		run ("load 1", "touch player_die player", "load 0", "call main_screen_sc firstTime", "frames 170");
 		Assert.True (shown ("LoadingScreen"));
 		run ("frames 20");
 		Assert.Equal ("first_scene", host.scene_name);
@@ -63,6 +64,8 @@ public class menu : play {
 		run ("call main_screen_sc storyPage1Active", "call main_screen_sc loadLevel");
 		Assert.False (shown ("story_page1") || shown ("story_page2"));
 		run ("frames 200");
+		Assert.Equal ("first_scene", host.scene_name);
+		run ("touch player_die player", "load 0", "call main_screen_sc btnClicked", "call main_screen_sc loadLevel", "frames 200");
 		Assert.Equal ("first_scene", host.scene_name);
 	}
 
