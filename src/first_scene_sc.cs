@@ -109,9 +109,6 @@ public class first_scene_sc : MonoBehaviour
 
     void Start()
     {
-        // This value is read but not used here; the unlock methods read PlayerPrefs again
-        // themselves.
-        int highScore_value = PlayerPrefs.GetInt("highscore");
         baba_decr2.gameObject.SetActive(false);
 
         // Every slot starts locked. i_image is indexed by the length of temple_bt, so it must be

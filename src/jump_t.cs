@@ -67,10 +67,9 @@ public class jump_t : MonoBehaviour {
     }
     // Update is called once per frame
     void Update () {
-		bool hi = true;
 		anim.SetBool ("isJump", isJump);
 
-		if (Input.GetMouseButtonDown (0) && count < 2 && tr == hi) {
+		if (Input.GetMouseButtonDown (0) && count < 2 && tr) {
 			source.PlayOneShot (jump1, 0.4f);
 			isJump = true;
 			GetComponent<Rigidbody2D> ().velocity = new Vector2 (0, 0);

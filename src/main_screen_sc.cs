@@ -149,7 +149,6 @@ public class main_screen_sc : MonoBehaviour
             start_source.mute = !PlayerPrefsX.GetBool("BG");
         }
 
-        int highScore = PlayerPrefs.GetInt("highscore");
         // Everything starts locked here. insidePanel and babaPanel unlock entries each time their
         // panels open. The loop bound comes from temple_bt, so grey_image_bg and i_image need at
         // least as many elements.
