@@ -4,7 +4,6 @@ using GooglePlayGames;
 using GooglePlayGames.BasicApi;
 
 using UnityEngine.SocialPlatforms;
-using GooglePlayGames;
 
 public static class first {
 
