@@ -86,10 +86,7 @@ namespace UnityEngine {
 		}
 
 		public T GetComponent<T> () {
-			foreach (Component c in components)
-				if (c is T)
-					return (T)(object)c;
-			return default (T);
+			return (T)(object)GetComponent (typeof (T));
 		}
 
 		public Component GetComponent (Type type) {
@@ -446,10 +443,8 @@ namespace UnityEngine {
 			frame_count++;
 			Time.deltaTime = Time.timeScale / 60f;
 			foreach (GameObject[] pair in contacts.ToArray ())
-				if (touching (pair [0], pair [1])) {
-					send (pair [0], "OnTriggerStay2D", pair [1].GetComponent<Collider2D> ());
-					send (pair [1], "OnTriggerStay2D", pair [0].GetComponent<Collider2D> ());
-				}
+				if (touching (pair [0], pair [1]))
+					trigger (pair [0], pair [1], "OnTriggerStay2D");
 			List<MonoBehaviour> all = scripts ();
 			foreach (MonoBehaviour m in all)
 				if (m && m.gameObject.activeInHierarchy) {
@@ -485,14 +480,18 @@ namespace UnityEngine {
 			if (!touching (a, b))
 				return;
 			contacts.Add (new GameObject[] { a, b });
-			send (a, "OnTriggerEnter2D", b.GetComponent<Collider2D> ());
-			send (b, "OnTriggerEnter2D", a.GetComponent<Collider2D> ());
+			trigger (a, b, "OnTriggerEnter2D");
 		}
 
 		public static void leave (GameObject a, GameObject b) {
 			contacts.RemoveAll (pair => pair [0] == a && pair [1] == b || pair [0] == b && pair [1] == a);
-			send (a, "OnTriggerExit2D", b.GetComponent<Collider2D> ());
-			send (b, "OnTriggerExit2D", a.GetComponent<Collider2D> ());
+			trigger (a, b, "OnTriggerExit2D");
+		}
+
+		// A trigger contact is reported to both sides, each with the other's collider.
+		static void trigger (GameObject a, GameObject b, string method) {
+			send (a, method, b.GetComponent<Collider2D> ());
+			send (b, method, a.GetComponent<Collider2D> ());
 		}
 
 		public static void land (GameObject a, GameObject b) {
